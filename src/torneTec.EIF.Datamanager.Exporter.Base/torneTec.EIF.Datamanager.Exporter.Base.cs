@@ -139,8 +139,6 @@ namespace torneTec.EIF.Datamanager.Exporter.Base.Relation
     using System.Collections;
     using System.Collections.Generic;
     using System.Linq;
-    using torneTec.Common.Foundation.BasicDataStructureInterfaces;
-    using torneTec.Common.Foundation.BasicDataStructures;
     using TorneTec.Hbc.Data;
     using TorneTec.Hbc.Data.Management;
 
@@ -197,8 +195,6 @@ namespace torneTec.EIF.Datamanager.Exporter.Base.Entities
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Diagnostics;
-    using torneTec.Common.Foundation.BasicDataStructureInterfaces;
-    using torneTec.Common.Foundation.BasicDataStructures;
     using torneTec.Common.Foundation.FundamentalTypes;
     using torneTec.EIF.Tools;
     using TorneTec.Hbc.Data;
@@ -277,7 +273,6 @@ namespace torneTec.EIF.Datamanager.Exporter.Base.Entities
     using TorneTec.Hbc.Data;
     using TorneTec.Hbc.Data.Management;
     using TorneTec.Hbc.Data.Helpers.DataAccessor;
-    using torneTec.Common.Foundation.BasicDataStructureInterfaces;
 
     [PropertySet("torneTec_EIF_Exporter")]
     public class Exporter
@@ -330,7 +325,6 @@ namespace torneTec.EIF.Datamanager.Exporter.Base.Entities {
     using TorneTec.Hbc.Data;
     using TorneTec.Hbc.Data.Management;
     using TorneTec.Hbc.Data.Helpers.DataAccessor;
-    using torneTec.Common.Foundation.BasicDataStructureInterfaces;
 
     [PropertySet("torneTec_EIF_Processorsable")]
     public class Processorsable
@@ -370,7 +364,6 @@ namespace torneTec.EIF.Datamanager.Exporter.Base.Entities
     using TorneTec.Hbc.Data;
     using TorneTec.Hbc.Data.Management;
     using TorneTec.Hbc.Data.Helpers.DataAccessor;
-    using torneTec.Common.Foundation.BasicDataStructureInterfaces;
 
     [PropertySet("torneTec_EIF_ExportConfigurableExt")]
     public class ExportConfigurableExt
