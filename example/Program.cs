@@ -69,6 +69,12 @@ namespace torneTec.EIF.Datamanager.Exporter.Example
                 Console.WriteLine($"Exporter '{name.GetValue(exporter)}': Processors [{string.Join(", ", processors)}], GeneratorExporterInfo '{info.GetValue(exporter)}'");
             }
 
+            foreach (var relation in new[] { "torneTec_EIF_Exporter", "torneTec_EIF_Exporter_Config", "torneTec_EIF_Exporter_Application" })
+            {
+                var related = data.GetRelationAccessor(relation, root).GetRelated(root).Select(obj => $"'{name.GetValue(obj)}'");
+                Console.WriteLine($"{relation} of the root: {string.Join(", ", related)}");
+            }
+
             Console.WriteLine($"Config '{name.GetValue(config)}': Enabled {data.GetDataAccessor<bool>("Enabled").GetValue(config)}, SWModule '{data.GetDataAccessor<string>("SWModule").GetValue(config)}'");
 
             try

@@ -84,6 +84,30 @@ namespace torneTec.EIF.Datamanager.Exporter.Tests
             Assert.False(isDeleted.GetValue(segments[1]));
         }
 
+        [Fact]
+        public void RelationsGiveTheObjectsHeldInTheRootsEntitiesContainers()
+        {
+            var root = this.New("Root");
+            var exporterEntities = this.New("torneTec_EIF_ExporterEntities");
+            var applicationEntities = this.New("torneTec_EIF_ApplicationEntities");
+            var exporters = new[] { this.New("torneTec_EIF_Exporter"), this.New("torneTec_EIF_Exporter") };
+            var config = this.New("torneTec_EIF_Exporter_Config");
+            var application = this.New("torneTec_EIF_Exporter_Application");
+            this.Relate(root, "torneTec_EIF_ExporterEntities", exporterEntities);
+            this.Relate(root, "torneTec_EIF_ApplicationEntities", applicationEntities);
+            this.Relate(exporterEntities, "torneTec_EIF_Exporter", exporters);
+            this.Relate(exporterEntities, "torneTec_EIF_Exporter_Config", config);
+            this.Relate(applicationEntities, "torneTec_EIF_Exporter_Application", application);
+
+            Assert.Equal(exporters, this.Related("torneTec_EIF_Exporter", root));
+            Assert.Equal(new[] { config }, this.Related("torneTec_EIF_Exporter_Config", root));
+            Assert.Equal(new[] { application }, this.Related("torneTec_EIF_Exporter_Application", root));
+            Assert.Empty(this.Related("torneTec_EIF_Exporter", this.New("Root")));
+        }
+
+        private IEnumerable<IObjectBase> Related(string relation, IObjectBase root) =>
+            this.management.DataAspect.GetRelationAccessor(relation, root).GetRelated(root);
+
         private IObjectBase New(string kind) => this.kernel.DataAspect.GetGenerator<IObjectBase>(kind).Generate();
 
         private T Kernel<T>(IObjectBase obj, string name) => this.kernel.DataAspect.GetDataAccessor<T>(name).GetValue(obj);
