@@ -62,10 +62,11 @@ namespace torneTec.EIF.Datamanager.Exporter.Example
 
             var name = data.GetDataAccessor<string>("Name");
             var info = data.GetDataAccessor<string>("GeneratorExporterInfo");
+            var processorsOf = data.GetDataAccessor<IList<string>>("Processors");
             var isDeleted = data.GetDataAccessor<bool>("IsDeleted");
             foreach (var exporter in exporters)
             {
-                var processors = data.GetDataAccessor<IList<string>>("Processors").GetValue(exporter) ?? new List<string>();
+                var processors = processorsOf.GetValue(exporter) ?? new List<string>();
                 Console.WriteLine($"Exporter '{name.GetValue(exporter)}': Processors [{string.Join(", ", processors)}], GeneratorExporterInfo '{info.GetValue(exporter)}'");
             }
 
