@@ -77,7 +77,7 @@ namespace torneTec.EIF.Datamanager.Exporter.Base.Generator
 
             var GeneratorExporterInfo = "";
 
-            int checkValueResult = torneTec.EIF.Tools.ArgumentParser.CheckArgumentSchema(args, ParemeterSets);
+            int checkValueResult = torneTec.EIF.Tools.ArgumentParser.CheckArgumentSchema(args, ParameterSets);
 
             if (checkValueResult == 0)
             {
@@ -124,7 +124,7 @@ namespace torneTec.EIF.Datamanager.Exporter.Base.Generator
             return "torneTec_EIF_Exporter";
         }
 		
-        private static Type[][] ParemeterSets = new Type[1][] {
+        private static Type[][] ParameterSets = new Type[1][] {
                         new Type[] { typeof(string),
 typeof(IList<string>),
 typeof(string)}
