@@ -152,9 +152,7 @@ namespace torneTec.EIF.Datamanager.Exporter.Base.Relation
         [RelationAccessorProvider("torneTec_EIF_Exporter")]
         public static IRelationAccessor ExporterBaseRelation(IInitializationInfo initInfo, IList args)
         {
-            DataAspect dA = initInfo.Access.DataAspect;
-
-            return dA.GetRelationAccessor(
+            return initInfo.Access.DataAspect.GetRelationAccessor(
                 "torneTec_EIF_Redirect",
                 args[0],
                 initInfo.BaseAccess.DataAspect.GetRelationAccessor("torneTec_EIF_ExporterEntities"),
@@ -164,8 +162,7 @@ namespace torneTec.EIF.Datamanager.Exporter.Base.Relation
         [RelationAccessorProvider("torneTec_EIF_Exporter_Config")]
         public static IRelationAccessor ExporterConfigRelation(IInitializationInfo initInfo, IList args)
         {
-            DataAspect dA = initInfo.Access.DataAspect;
-            return dA.GetRelationAccessor(
+            return initInfo.Access.DataAspect.GetRelationAccessor(
                 "torneTec_EIF_Redirect",
                 args[0],
                 initInfo.BaseAccess.DataAspect.GetRelationAccessor("torneTec_EIF_ExporterEntities"),
@@ -176,8 +173,7 @@ namespace torneTec.EIF.Datamanager.Exporter.Base.Relation
         [RelationAccessorProvider("torneTec_EIF_Exporter_Application")]
         public static IRelationAccessor ExporterApplicationRelation(IInitializationInfo initInfo, IList args)
         {
-            DataAspect dA = initInfo.Access.DataAspect;
-            return dA.GetRelationAccessor(
+            return initInfo.Access.DataAspect.GetRelationAccessor(
                 "torneTec_EIF_Redirect",
                 args[0],
                 initInfo.BaseAccess.DataAspect.GetRelationAccessor("torneTec_EIF_ApplicationEntities"),
