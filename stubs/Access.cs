@@ -47,7 +47,7 @@ namespace TorneTec.Hbc.Data
                 var generator = type.GetCustomAttribute<GeneratorAttribute>();
                 if (generator != null)
                 {
-                    this.DataAspect.Generators[generator.Name] = Activator.CreateInstance(type, (IInitializationInfo)this);
+                    this.DataAspect.Generators[generator.Name] = Activator.CreateInstance(type, this);
                 }
 
                 var propertySet = type.GetCustomAttribute<PropertySetAttribute>();
@@ -56,7 +56,7 @@ namespace TorneTec.Hbc.Data
                     var providers = type.GetMethods()
                         .Where(m => m.IsDefined(typeof(DataAccessorProviderAttribute)))
                         .ToDictionary(m => m.GetCustomAttribute<DataAccessorProviderAttribute>().Name ?? m.Name);
-                    this.DataAspect.PropertySets.Add(new PropertySet(propertySet.Name, Activator.CreateInstance(type, (IInitializationInfo)this), providers));
+                    this.DataAspect.PropertySets.Add(new PropertySet(propertySet.Name, Activator.CreateInstance(type, this), providers));
                 }
 
                 if (type.IsDefined(typeof(RelationAccessorAttribute)))
