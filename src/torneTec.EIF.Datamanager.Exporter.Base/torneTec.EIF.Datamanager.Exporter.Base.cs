@@ -305,10 +305,9 @@ namespace torneTec.EIF.Datamanager.Exporter.Base.Entities
         [DataAccessorProvider]
         public IDataAccessor<bool> IsDeleted(IList args)
         {
-            var da = new DeletePropagationDataAccessor(
+            return new DeletePropagationDataAccessor(
                 this.datIsDeleted,
                 this.dataManagement.DataAspect.GetDataAccessor<bool>("IsDeleted"));
-            return da;
         }
     }
 }
